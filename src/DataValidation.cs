@@ -8,13 +8,16 @@ namespace TKAdapterPC
     public static class DataValidation
     {
         /// <summary>
-        /// Always returns true; the string and the bounds are ignored.
+        /// Returns true when str is a whole number from min to max, both included; false for empty
+        /// text, text that is not a number, or a number outside the bounds. Shows no warning.
         /// </summary>
         public static bool validateTextAsNumber(String str, uint max, uint min)
         {
-            
-           return true;
-           
+            uint number;
+            if (uint.TryParse(str, out number) == false)
+                return false;
+
+            return number >= min && number <= max;
         }
 
         /// <summary>

@@ -75,6 +75,18 @@ public class DataValidationTests
     }
 
     [Fact]
+    public void NumberMustLieWithinItsBounds()
+    {
+        Assert.True(DataValidation.validateTextAsNumber("42", 100, 0));
+        Assert.True(DataValidation.validateTextAsNumber("100", 100, 0));
+        Assert.True(DataValidation.validateTextAsNumber("10", 100, 10));
+        Assert.False(DataValidation.validateTextAsNumber("5", 100, 10));
+        Assert.False(DataValidation.validateTextAsNumber("101", 100, 0));
+        Assert.False(DataValidation.validateTextAsNumber("4x", 100, 0));
+        Assert.False(DataValidation.validateTextAsNumber("", 100, 0));
+    }
+
+    [Fact]
     public void CallNumberIsReadFromByte4UntilByte153SkippingHighBytes()
     {
         byte[] bytes = new byte[28];
